@@ -18,6 +18,7 @@ namespace SheneGame
 			// Runs once in its first Update, since it immediately queues StageCreate.
 			_man = Manager.GetManager ();
 			_man.menuMan.SetStyle (MenuManager.Style.none);
+			_man.musicMan.SetStageNo (_man.GetStageNo ());
 			_man.musicMan.PlayStage ();
 			_man.SeqChange (Manager.SeqType.StageCreate);
 		}
