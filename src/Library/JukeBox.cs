@@ -71,8 +71,8 @@ namespace Library
 				_audioSource.volume -= oneSecVol;
 				yield return new WaitForSeconds(nextCallsec);
 			}
-			_audioSource.volume = 0.0f;
 			Play(no);
+			_audioSource.volume = 0.0f;
 			
 			//fade in
 			for(float i=0.0f; i<fadeSec; i+=nextCallsec)

@@ -87,10 +87,15 @@ namespace UnityEngine
 	public class AudioSource : Behaviour
 	{
 		public AudioClip clip;
-		public float volume = 1f;
 		public bool loop;
+		float _volume = 1f;
 		bool _on;
 		float _startTime;
+
+		public float volume {
+			get { return _volume; }
+			set { _volume = Mathf.Clamp01 (value); }
+		}
 
 		public bool isPlaying {
 			get { return _on && (loop || clip == null || Time.time - _startTime < clip.length); }
