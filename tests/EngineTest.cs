@@ -13,19 +13,20 @@ namespace Tests
 	{
 		protected readonly StringWriter output = new StringWriter ();
 		readonly TextWriter _console = Console.Out;
+		readonly string _dir = Path.Combine (Path.GetTempPath (), "game-tests-" + Guid.NewGuid ().ToString ("N"));
 
 		protected EngineTest ()
 		{
 			Engine.Reset ();
-			string dir = Path.Combine (Path.GetTempPath (), "game-tests-" + Guid.NewGuid ().ToString ("N"));
-			Directory.CreateDirectory (dir);
-			Environment.SetEnvironmentVariable ("GAME_DATA_PATH", dir);
+			Directory.CreateDirectory (_dir);
+			Environment.SetEnvironmentVariable ("GAME_DATA_PATH", _dir);
 			Console.SetOut (output);
 		}
 
 		public void Dispose ()
 		{
 			Console.SetOut (_console);
+			Directory.Delete (_dir, true);
 		}
 	}
 }
