@@ -108,7 +108,6 @@ namespace Example
 				"_backFrame", Engine.Prefab (Make ("ItemFrame", 0, 0)));
 			Manager manager = Add<Manager> (man);
 			manager.roomCameraMan = Add<RoomCameraManager> (cam.gameObject, "_offset", new Vector2 (0, 0), "_gridSize", new Vector2 (20, 12));
-			audio.enabled = true;
 			Add<iTweenPath> (Make ("CatWalk", 0, 0, null, false), "pathName", "CatWalk", "nodes",
 				new System.Collections.Generic.List<Vector3> { new Vector3 (17, -3, 0), new Vector3 (20, -2.5f, 0), new Vector3 (23, -3, 0) });
 		}

@@ -36,8 +36,6 @@ namespace UnityEngine
 	public class Collider : Component
 	{
 		public bool enabled = true;
-
-		public Bounds bounds { get { return Engine.Box (transform); } }
 	}
 
 	public class Collider2D : Behaviour
@@ -46,7 +44,6 @@ namespace UnityEngine
 
 	public class Camera : Behaviour
 	{
-		public bool orthographic = true;
 		public float orthographicSize = 5f;
 
 		public static Camera main {
