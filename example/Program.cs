@@ -5,8 +5,9 @@ using UnityEngine;
 namespace Example
 {
 	// The engine's part: loads the title, runs the frames and takes clicks from standard input.
-	// Each line "x y" clicks that world point, an empty line only lets time pass; after each line
-	// two seconds of frames run and the view is printed. End of input or Application.Quit ends it.
+	// Each line "x y" clicks that screen point, in pixels from the bottom left of the 640 x 960
+	// screen; an empty line only lets time pass. After each line two seconds of frames run and the
+	// view is printed. End of input or Application.Quit ends it.
 	public static class Program
 	{
 		public static void Main ()
@@ -31,18 +32,19 @@ namespace Example
 			}
 		}
 
-		// The scene's name and what the camera sees: objects whose renderer is on, with their
-		// world position; [click] marks those that take a click.
+		// The scene's name and what the cameras see: each object whose renderer is on, once, at
+		// its screen position in whole pixels; [click] marks those that take a click.
 		static void Print ()
 		{
-			Camera cam = Camera.main;
 			Console.WriteLine ("== {0} (t = {1:0.00} s)", Engine.sceneName, Time.time);
 			foreach (GameObject g in Engine.Live ()) {
 				Renderer r = g.renderer;
-				Vector3 v = cam.WorldToViewportPoint (g.transform.position);
-				if (r != null && r.enabled && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1) {
-					Vector3 p = g.transform.position;
-					Console.WriteLine ("  {0,-16} ({1:0.0}, {2:0.0}){3}", g.name, p.x, p.y, Engine.Clickable (g) ? " [click]" : "");
+				foreach (Camera cam in Engine.Cameras ()) {
+					Vector3 v = cam.WorldToViewportPoint (g.transform.position);
+					if (r != null && r.enabled && v.x >= 0 && v.x <= 1 && v.y >= 0 && v.y <= 1) {
+						Console.WriteLine ("  {0,-16} ({1:0}, {2:0}){3}", g.name, v.x * Screen.width, v.y * Screen.height, Engine.Clickable (g) ? " [click]" : "");
+						break;
+					}
 				}
 			}
 		}

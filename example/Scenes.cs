@@ -60,7 +60,11 @@ namespace Example
 			GameObject man = Make ("GameManager", 0, 0, null, false);
 			AudioSource audio = Add<AudioSource> (man);
 			Camera cam = Camera ();
-			Transform ui = cam.transform;
+			// The UI camera draws over the room camera and never moves: it looks left of room 0,
+			// where no room or extra view reaches, and holds the UI as its children.
+			Camera uiCam = Camera ("UI Camera", -20);
+			uiCam.depth = 1;
+			Transform ui = uiCam.transform;
 			BtnPause close = Add<BtnPause> (Make ("BtnClose", 2.8f, 4.4f, ui, true, true), "_isClose", true);
 			Add<UIManager> (man,
 				"_btnLeft", Add<BtnRoomMove> (Make ("BtnLeft", -2.8f, 0, ui, true, true), "_moveType", BtnRoomMove.MoveType.Left),
@@ -108,8 +112,9 @@ namespace Example
 				"_backFrame", Engine.Prefab (Make ("ItemFrame", 0, 0)));
 			Manager manager = Add<Manager> (man);
 			manager.roomCameraMan = Add<RoomCameraManager> (cam.gameObject, "_offset", new Vector2 (0, 0), "_gridSize", new Vector2 (20, 12));
+			// The goal cats walk in the UI camera's view, seen from any room.
 			Add<iTweenPath> (Make ("CatWalk", 0, 0, null, false), "pathName", "CatWalk", "nodes",
-				new System.Collections.Generic.List<Vector3> { new Vector3 (17, -3, 0), new Vector3 (20, -2.5f, 0), new Vector3 (23, -3, 0) });
+				new System.Collections.Generic.List<Vector3> { new Vector3 (-23, -3, 0), new Vector3 (-20, -2.5f, 0), new Vector3 (-17, -3, 0) });
 		}
 
 		static StageManager.AreaData Area (int roomNum, int startRoom)
@@ -169,10 +174,10 @@ namespace Example
 		}
 
 		// ======== helpers ========
-		static Camera Camera ()
+		static Camera Camera (string name = "Main Camera", float x = 0)
 		{
-			Camera cam = Add<Camera> (Make ("Main Camera", 0, 0, null, false));
-			cam.transform.position = new Vector3 (0, 0, -10);
+			Camera cam = Add<Camera> (Make (name, 0, 0, null, false));
+			cam.transform.position = new Vector3 (x, 0, -10);
 			return cam;
 		}
 

@@ -57,6 +57,16 @@ namespace Tests
 			return s;
 		}
 
+		// Where the UI camera shows the object, in whole pixels; null out of its view.
+		static string Shown (string name)
+		{
+			Vector3 v = Find ("UI Camera").GetComponent<Camera> ().WorldToViewportPoint (Find (name).transform.position);
+			if (v.x < 0 || v.x > 1 || v.y < 0 || v.y > 1)
+				return null;
+			return Math.Round (v.x * Screen.width) + " " + Math.Round (v.y * Screen.height);
+		}
+
+		// A click at a screen point, in pixels from the bottom left, then two seconds.
 		static GameObject Click (float x, float y)
 		{
 			GameObject hit = Engine.Click (x, y);
@@ -85,39 +95,39 @@ namespace Tests
 			Title ();
 			for (int i = 0; i < clears.Length; i += 2)
 				Global.Clear (clears [i], clears [i + 1]);
-			Click (0, -2);
+			Click (320, 288);
 			Engine.Run (1f);
 		}
 
-		// The game of the first area's stage button at x (-2, 0 or 2), in the start room.
-		static void Stage (float x = -2)
+		// The game of the first area's stage button at screen x 128, 320 or 512, in the start room.
+		static void Stage (float x = 128)
 		{
 			Select ();
-			Click (x, 2.2f);
+			Click (x, 691);
 		}
 
 		// Up to the game scene's load, before its first frame.
 		static void Enter ()
 		{
 			Select ();
-			Engine.Click (-2, 2.2f);
+			Engine.Click (128, 691);
 			Until (() => Engine.sceneName == "Game");
 		}
 
 		// From room 1: cat A in room 0, then back to room 1.
 		static void CatA ()
 		{
-			Click (17.2f, 0);
-			Click (1.5f, -2);
-			Click (2.8f, 0);
+			Click (51, 480);
+			Click (464, 288);
+			Click (589, 480);
 		}
 
 		// From room 1 to the extra view of room 3, where cat B is.
 		static void ToCatB ()
 		{
-			Click (22.8f, 0);
-			Click (42.8f, 0);
-			Click (60, 0);
+			Click (589, 480);
+			Click (589, 480);
+			Click (320, 480);
 		}
 
 		// Both cats and the goal cats' walk: ends on the result menu.
@@ -125,7 +135,7 @@ namespace Tests
 		{
 			CatA ();
 			ToCatB ();
-			Click (60.5f, 12);
+			Click (368, 480);
 			Engine.Run (6f);
 		}
 
@@ -148,10 +158,10 @@ namespace Tests
 		{
 			Title ();
 			Assert.True (On ("SoundOn") && !On ("SoundOff"));
-			Click (2.5f, -4);
+			Click (560, 96);
 			Assert.True (On ("SoundOff") && !On ("SoundOn"));
 			Assert.Equal (0f, AudioListener.volume);
-			Click (2.5f, -4);
+			Click (560, 96);
 			Assert.True (On ("SoundOn") && !On ("SoundOff"));
 			Assert.Equal (1f, AudioListener.volume);
 		}
@@ -160,8 +170,8 @@ namespace Tests
 		public void StartSavesTheSoundSettingAndOpensStageSelect ()
 		{
 			Title ();
-			Click (2.5f, -4);
-			Click (0, -2);
+			Click (560, 96);
+			Click (320, 288);
 			Assert.Equal ("StageSelect", Engine.sceneName);
 			Assert.False (Global.IsSoundEnable ());
 			Assert.True (File.Exists (Path.Combine (Application.persistentDataPath, "ConfigData.dat")));
@@ -177,9 +187,9 @@ namespace Tests
 			Assert.Equal ("Stage2(Clone)", Find ("ClearSign(Clone)").transform.parent.name);
 			Assert.True (Said ("[audio] Play opening"));
 			// Continue keeps the music on: back in stage select it is not started again.
-			Click (-1.5f, -3.5f);
-			Click (22.8f, 4.4f);
-			Click (18.5f, -1);
+			Click (176, 144);
+			Click (589, 902);
+			Click (176, 384);
 			Engine.Run (1f);
 			Assert.Equal ("StageSelect", Engine.sceneName);
 			Assert.Equal (1, Times ("[audio] Play opening"));
@@ -188,7 +198,7 @@ namespace Tests
 		[Fact]
 		public void StageButtonStoresTheStageFadesTheMusicOutAndLoadsTheGame ()
 		{
-			Stage (0);
+			Stage (320);
 			Assert.Equal ("Game", Engine.sceneName);
 			Assert.Equal (1, Global.localData.stageNo);
 			Assert.True (Said ("[audio] Stop opening volume 0.00"));
@@ -199,7 +209,7 @@ namespace Tests
 		{
 			Select ();
 			Global.localData.SetStageNo (2);
-			Click (-1.5f, -3.5f);
+			Click (176, 144);
 			Assert.Equal ("Game", Engine.sceneName);
 			Assert.True (Said ("[audio] Play stage3"));
 		}
@@ -208,7 +218,7 @@ namespace Tests
 		public void PlayMoreOpensTheOfferWall ()
 		{
 			Select ();
-			Click (1.5f, -3.5f);
+			Click (464, 144);
 			Assert.True (Said ("[ad] GameFeat offer wall shown"));
 			Assert.Equal ("StageSelect", Engine.sceneName);
 		}
@@ -230,17 +240,17 @@ namespace Tests
 		{
 			Stage ();
 			Assert.Equal ("LRP", Buttons ());
-			Click (22.8f, 0);
-			Click (42.8f, 0);
+			Click (589, 480);
+			Click (589, 480);
 			Assert.Equal ("60 0", At ("Main Camera"));
 			Assert.Equal ("LP", Buttons ());
-			Click (60, 0);
+			Click (320, 480);
 			Assert.Equal ("60 12", At ("Main Camera"));
 			Assert.Equal ("B", Buttons ());
-			Click (60, 8.7f);
-			Click (57.2f, 0);
-			Click (37.2f, 0);
-			Click (17.2f, 0);
+			Click (320, 163);
+			Click (51, 480);
+			Click (51, 480);
+			Click (51, 480);
 			Assert.Equal ("0 0", At ("Main Camera"));
 			Assert.Equal ("RP", Buttons ());
 			Assert.True (On ("Clock_Night") && Find ("Clock_Day") == null);
@@ -250,8 +260,8 @@ namespace Tests
 		public void EventStartersRunTheirEvents ()
 		{
 			Stage ();
-			Click (17.2f, 0);
-			Click (-1.5f, 2);
+			Click (51, 480);
+			Click (176, 672);
 			Assert.True (On ("Lamp_On") && Find ("Lamp_Off") == null);
 			ExEventStarter radio = Find ("Radio").GetComponent<ExEventStarter> ();
 			radio.SendEventMessage ("stop");
@@ -267,19 +277,23 @@ namespace Tests
 		public void ItemsArePickedUpSelectedCancelledAndUsed ()
 		{
 			Stage ();
-			Click (22.8f, 0);
-			Click (38.5f, -2);
+			Click (589, 480);
+			Click (176, 288);
 			Assert.Null (Find ("Cushion"));
-			Assert.Equal ("37.3 -4.4", At ("Item_cushion(Clone)"));
-			Click (37.3f, -4.4f);
-			Assert.Equal ("37.3 -4.4", At ("Cursor"));
-			Click (42.9f, -4.4f);
-			Assert.NotEqual ("37.3 -4.4", At ("Cursor"));
+			Assert.Equal ("61 58", Shown ("Item_cushion(Clone)"));
+			// The bar stays on the UI camera: in room 3 the item is there and can be selected.
+			Click (589, 480);
+			Assert.Equal ("61 58", Shown ("Item_cushion(Clone)"));
+			Click (61, 58);
+			Assert.Equal ("61 58", Shown ("Cursor"));
+			Click (51, 480);
+			Click (598, 58);
+			Assert.Equal ("3 58", Shown ("Cursor"));
 			Assert.Equal (ItemManager.ItemTypes.none, Man.itemMan.GetSelItem ());
-			Click (41, -1);
+			Click (416, 384);
 			Assert.True (On ("Sofa_Bare") && Said ("[audio] PlayOneShot click"));
-			Click (37.3f, -4.4f);
-			Click (41, -1);
+			Click (61, 58);
+			Click (416, 384);
 			Assert.True (On ("Sofa_Cushion") && Find ("Sofa_Bare") == null);
 			Assert.Null (Find ("Item_cushion(Clone)"));
 		}
@@ -292,14 +306,15 @@ namespace Tests
 			Assert.Null (Find ("CatA"));
 			Assert.True (On ("KeyA_Full") && On ("KeyB_Empty") && On ("Door_Closed"));
 			ToCatB ();
-			Engine.Click (60.5f, 12);
+			Engine.Click (368, 480);
 			Engine.Run (0.5f);
 			Assert.True (On ("KeyB_Full") && On ("Door_Open") && Said ("[audio] Play clear"));
 			Transform cat = Find ("GoalCat1(Clone)").transform;
 			float x = cat.position.x;
 			Engine.Run (0.5f);
-			Assert.InRange (cat.position.x, x + 0.5f, 23);
+			Assert.InRange (cat.position.x, x + 0.5f, -17);
 			Assert.InRange (cat.position.y, -3, -2.5f);
+			Assert.NotNull (Shown ("GoalCat1(Clone)"));
 			Until (() => Find ("GoalCat1(Clone)") == null);
 			Assert.False (Man.goalMan.IsAllGoaled ());
 			Engine.Run (6f);
@@ -322,13 +337,13 @@ namespace Tests
 		public void PauseBlocksTheRoomAndCloseGoesBackToIt ()
 		{
 			Stage ();
-			Click (17.2f, 0);
-			Click (2.8f, 4.4f);
+			Click (51, 480);
+			Click (589, 902);
 			Assert.False (Man.IsInGame ());
 			Assert.True (On ("Blind") && On ("BtnOtherRoom") && !On ("BtnNextRoom"));
 			Assert.Equal ("C", Buttons ());
-			Assert.Equal ("Blind", Click (1.5f, -2).name);
-			Click (2.8f, 4.4f);
+			Assert.Equal ("Blind", Click (464, 288).name);
+			Click (589, 902);
 			Assert.True (Man.IsInGame ());
 			Assert.True (!On ("Blind") && On ("CatA"));
 			Assert.Equal ("0 0", At ("Main Camera"));
@@ -338,14 +353,14 @@ namespace Tests
 		[Fact]
 		public void NextStageRunsToTheLastAndOtherRoomGoesBackToStageSelect ()
 		{
-			Stage (0);
+			Stage (320);
 			ClearStage ();
-			Click (61.5f, 11);
+			Click (464, 384);
 			Assert.Equal (2, Global.localData.stageNo);
 			Assert.True (Said ("[audio] Play stage3"));
 			ClearStage ();
 			Assert.True (On ("BtnOtherRoom") && !On ("BtnNextRoom"));
-			Click (58.5f, 11);
+			Click (176, 384);
 			Assert.Equal ("StageSelect", Engine.sceneName);
 			Assert.Equal (2, Count ("ClearSign"));
 		}
@@ -362,7 +377,7 @@ namespace Tests
 			Select (0, 0, 0, 2);
 			Assert.True (On ("Area2"));
 			Assert.Equal (6, Count ("Stage"));
-			Click (-2, -1.3f);
+			Click (128, 355);
 			Assert.Equal (1, Global.localData.areaNo);
 			Assert.True (Man.IsInGame ());
 		}
@@ -371,9 +386,9 @@ namespace Tests
 		public void ClearAndSoundSettingSurviveAReload ()
 		{
 			Title ();
-			Click (2.5f, -4);
-			Click (0, -2);
-			Click (0, 2.2f);
+			Click (560, 96);
+			Click (320, 288);
+			Click (320, 691);
 			ClearStage ();
 			Engine.Reset ();
 			Title ();
@@ -389,13 +404,13 @@ namespace Tests
 		public void ItemIsKeptWhenSetSoAndAWrongOneOnlySounds (ItemManager.ItemTypes need, bool lose)
 		{
 			Stage ();
-			Click (22.8f, 0);
+			Click (589, 480);
 			ExEventStarter sofa = Find ("Sofa").GetComponent<ExEventStarter> ();
 			Engine.SetField (sofa, "_doItem", need);
 			Engine.SetField (sofa, "_isItemLose", lose);
-			Click (38.5f, -2);
-			Click (37.3f, -4.4f);
-			Click (41, -1);
+			Click (176, 288);
+			Click (61, 58);
+			Click (416, 384);
 			bool right = need == ItemManager.ItemTypes.cushion;
 			Assert.Equal (right, On ("Sofa_Cushion"));
 			Assert.Equal (!right, Said ("[audio] PlayOneShot click"));
@@ -428,7 +443,7 @@ namespace Tests
 			Assert.Equal ("20 0", At ("Main Camera"));
 			CatA ();
 			ToCatB ();
-			Engine.Click (60.5f, 12);
+			Engine.Click (368, 480);
 			Assert.True (Man.IsInGame ());
 			Engine.Run (0.1f);
 			Assert.False (Man.IsInGame ());

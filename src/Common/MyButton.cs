@@ -24,7 +24,7 @@ namespace Common
 		protected virtual void Update () {
 		}
 
-		// Local positions: the game's buttons ride on the camera, which moves between rooms.
+		// Local positions: a button sinks and rises under its parent, a room or the UI camera.
 		protected virtual void OnMouseDown()
 		{
 			transform.localPosition = _defPos + new Vector3(0.0f, -0.05f, 0.0f);

@@ -45,16 +45,7 @@ namespace UnityEngine
 	public class Camera : Behaviour
 	{
 		public float orthographicSize = 5f;
-
-		public static Camera main {
-			get {
-				foreach (Camera c in Engine.Live<Camera> ()) {
-					if (c.enabled)
-						return c;
-				}
-				return null;
-			}
-		}
+		public float depth;
 
 		public Vector3 WorldToViewportPoint (Vector3 position)
 		{
@@ -62,6 +53,14 @@ namespace UnityEngine
 			float width = height * Screen.width / Screen.height;
 			Vector3 d = position - transform.position;
 			return new Vector3 (d.x / width + 0.5f, d.y / height + 0.5f, d.z);
+		}
+
+		// A screen point in pixels, origin at the bottom left; z is the distance from the camera.
+		public Vector3 ScreenToWorldPoint (Vector3 position)
+		{
+			float height = orthographicSize * 2f;
+			float width = height * Screen.width / Screen.height;
+			return transform.position + new Vector3 ((position.x / Screen.width - 0.5f) * width, (position.y / Screen.height - 0.5f) * height, position.z);
 		}
 	}
 
