@@ -77,7 +77,7 @@ namespace Tests
 		public void FrameControllerLoopsItsScheduleOnItsOwnMaterial ()
 		{
 			Material shared = null;
-			FrameController f = null, fast = null;
+			FrameController f = null, fast = null, flip = null;
 			Func<int, float, FrameController.AnimeSchedule> at = (n, sec) => new FrameController.AnimeSchedule { frameNo = n, sec = sec };
 			Engine.Build (() => {
 				f = Frames (new GameObject ("cat"), 4, 2);
@@ -86,14 +86,18 @@ namespace Tests
 				fast = Frames (new GameObject ("dog"), 4, 2);
 				fast.animeSchedule = new[] { at (0, 9f), at (1, 9f) };
 				fast.defaultSec = 0.05f;
+				flip = Frames (new GameObject ("bird"), 4, 2);
+				flip.frame = 5;
+				flip.isFlipX = true;
 			});
-			Func<string> uv = () => f.renderer.sharedMaterial.mainTextureScale + " " + f.renderer.sharedMaterial.mainTextureOffset;
-			Assert.Equal ("(0.25, 0.50) (0.50, 0.50)", uv ());
+			Func<FrameController, string> uv = c => c.renderer.sharedMaterial.mainTextureScale + " " + c.renderer.sharedMaterial.mainTextureOffset;
+			Assert.Equal ("(0.25, 0.50) (0.50, 0.50)", uv (f));
+			Assert.Equal ("(-0.25, 0.50) (0.50, 0.00)", uv (flip));
 			Engine.Run (0.06f);
 			Assert.Equal (2, f.frame);
 			Assert.Equal (1, fast.frame);
 			Engine.Run (0.1f);
-			Assert.Equal ("(0.25, 0.50) (0.25, 0.00)", uv ());
+			Assert.Equal ("(0.25, 0.50) (0.25, 0.00)", uv (f));
 			Engine.Run (0.1f);
 			Assert.Equal (5, f.frame);
 			Engine.Run (0.1f);
@@ -122,7 +126,9 @@ namespace Tests
 			social.SendScore ("stage", 10);
 			social.ViewLeaderBoard ();
 			Assert.DoesNotContain ("[leaderboard]", output.ToString ());
-			Assert.True (social.Login ());
+			bool told = false;
+			Assert.True (social.Login (ok => told = ok));
+			Assert.True (told);
 			social.SendScore ("stage", 42);
 			Assert.True (social.ViewLeaderBoard ());
 			Assert.Contains ("Username: LocalPlayer", output.ToString ());
@@ -217,6 +223,9 @@ namespace Tests
 			box.FadeStop ();
 			Engine.Run (1f);
 			Assert.False (box.IsPlaying ());
+			box.FadePlay (0);
+			Engine.Run (0.75f);
+			Assert.InRange (source.volume, 0.1f, 0.6f);
 			Assert.Contains ("[audio] Play opening volume 0.80", output.ToString ());
 			Assert.Contains ("[audio] Play stage", output.ToString ());
 			Assert.Contains ("[audio] Stop stage volume 0.00", output.ToString ());
@@ -258,6 +267,14 @@ namespace Tests
 			Assert.False (c.transform.IsCollision2D (new Vector2 (3.6f, 4f), new Vector2 (0.5f, 0f)));
 		}
 
+		class Handing : SequenceBase
+		{
+			public override void Update ()
+			{
+				parameter = "handed";
+			}
+		}
+
 		[Fact]
 		public void SequenceManagerSwitchesAtTheEndOfTheUpdateThatSetsTheNext ()
 		{
@@ -269,6 +286,15 @@ namespace Tests
 			Assert.IsType<SheneTitle.SeqMain> (seq.nowSeq);
 			seq.Update ();
 			Assert.IsType<SheneTitle.SeqInit> (seq.nowSeq);
+			Handing first = new Handing ();
+			seq = new SequenceManager (first);
+			seq.SetNextSeq (new Handing ());
+			seq.Update ();
+			Assert.Equal ("handed", seq.parameter);
+			seq.SetNextSeq (first);
+			seq.Update ();
+			seq.Update ();
+			Assert.Same (first, seq.nowSeq);
 		}
 
 		[Fact]

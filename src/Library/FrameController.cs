@@ -121,7 +121,7 @@ namespace Library
 				if(isFlipX){
 					// A negative X scale mirrors the frame, so sampling starts from the frame's
 					// right edge.
-					worldX = frameX * ( (frame+1) %  ( animeMatrix.Col+frameX ));
+					worldX = frameX * ( (int)frame %  animeMatrix.Col + 1 );
 					frameX *= -1;
 				}
 				float worldY = frameY * (animeMatrix.Row - 1 - Mathf.Floor((int)frame / animeMatrix.Col) );

@@ -4,14 +4,17 @@ namespace Library
 {
 	public class GameSocialManager : MonoBehaviour
 	{
-		public bool Login()
+		/// <summary>
+		/// The return is the outcome only when the platform answers at once; onLogin gets the
+		/// outcome whenever it arrives.
+		/// </summary>
+		public bool Login(System.Action<bool> onLogin = null)
 		{
 			bool auth = false;
 			
 			// ローカルプレイヤーを認証。
 			Social.localUser.Authenticate ((success) => {
-				// The outcome only arrives through this callback; success merely logs the user
-				// info.
+				// The outcome only arrives through this callback and is handed on to onLogin.
 				if (success) {
 						// 認証に成功したら呼ばれる。
 						string userInfo = "Username: " + Social.localUser.userName + "\n" +
@@ -25,6 +28,7 @@ namespace Library
 					Debug.Log ("Authentication failed");
 					Debug.Log (Social.localUser.state);
 				}
+				if (onLogin != null) { onLogin (success); }
 			});
 			
 			return auth;

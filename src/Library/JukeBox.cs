@@ -59,9 +59,9 @@ namespace Library
 		{
 			float nowVolume = _audioSource.volume;
 			float nextCallsec = 0.1f;
-			// Example: fadeSec 1 gives 10 steps of 0.1 s, each moving volume by a tenth of the
-			// starting volume. Float stepping can add one more step, hence the clamp after the
-			// loop.
+			// Example: fadeSec 1 gives 10 steps of 0.1 s, each fading out by a tenth of the
+			// starting volume and then in by a tenth of the default volume. Float stepping can add
+			// one more step, hence the clamp after the loop.
 			float oneSec = fadeSec / nextCallsec;
 			float oneSecVol = nowVolume / oneSec;
 
@@ -77,7 +77,7 @@ namespace Library
 			//fade in
 			for(float i=0.0f; i<fadeSec; i+=nextCallsec)
 			{
-				_audioSource.volume += oneSecVol;
+				_audioSource.volume += defaultVolume / oneSec;
 				yield return new WaitForSeconds(nextCallsec);
 			}
 			// The end value is forced so that rounding in the steps does not leave it off.

@@ -4,13 +4,14 @@ namespace Library
 {
 	public abstract class SequenceBase
 	{
-		public string parameter { get; private set;}
+		public string parameter { get; protected set;}
 		
 		public SequenceBase nextSeq;
 		
 		public virtual void Init()
 		{
 			parameter = string.Empty;
+			nextSeq = null;
 		}
 		
 		public virtual void Update()
