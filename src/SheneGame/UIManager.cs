@@ -59,27 +59,27 @@ namespace SheneGame
 			switch (_style) {
 			case Style.left:
 				// In the left room only the right, pause and other default buttons show.
-				acts [1] = true;
-				acts [3] = true;
+				acts [(int)UIs.btnRight] = true;
+				acts [(int)UIs.btnPause] = true;
 				break;
 
 			case Style.right:
-				acts [0] = true;
-				acts [3] = true;
+				acts [(int)UIs.btnLeft] = true;
+				acts [(int)UIs.btnPause] = true;
 				break;
 
 			case Style.center:
-				acts [1] = true;
-				acts [0] = true;
-				acts [3] = true;
+				acts [(int)UIs.btnRight] = true;
+				acts [(int)UIs.btnLeft] = true;
+				acts [(int)UIs.btnPause] = true;
 				break;
 
 			case Style.extra:
-				acts [2] = true;
+				acts [(int)UIs.btnBack] = true;
 				break;
 
 			case Style.pause:
-				acts [4] = true;
+				acts [(int)UIs.btnClose] = true;
 				break;
 
 			case Style.none:
