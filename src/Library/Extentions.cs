@@ -15,35 +15,25 @@ namespace Library
 		/// </summary>
 		public static string Left(this string str, int len)
 		{
-		   string tmp_Result = string.Empty;
 		   // Throws unless 0 <= len <= str.Length; a null str throws as well.
-		   tmp_Result = str.Substring(0, len);
-
-		   return tmp_Result;
+		   return str.Substring(0, len);
 		}
 		/// <summary> /*引数1:対象文字列,引数2:取得文字数*/
 		/// 文字列の右側から、指定文字数を切り出します。
 		/// </summary>
 		public static string Right(this string str, int len)
 		{
-			string tmp_Result = string.Empty;
-			int tmp_Length = str.Length;
 			// Keeps the last len characters and needs len <= str.Length, e.g. "12345".Right(2) is
 			// Substring(3), giving "45".
-			tmp_Result = str.Substring(tmp_Length - len);
-
-			return tmp_Result;
+			return str.Substring(str.Length - len);
 		}
 		/// <summary> /*引数1:対象文字列,引数2:開始位置,引数3:取得文字数*/
 		/// 文字列の中間から、指定文字数を切り出します。
 		/// </summary>
 		public static string Mid(this string str, int pos, int len)
 		{
-			string tmp_Result = string.Empty;
 			// Needs pos + len <= str.Length, with pos counted from the start.
-			tmp_Result = str.Substring(pos, len);
-
-			return tmp_Result;
+			return str.Substring(pos, len);
 		}
 		/// <summary> /*引数1:対象文字列,引数2:開始位置(後ろからカウント),引数3:取得文字数*/
 		/// 文字列の右側から「引数２文字」を取り飛ばし、次の「引数３文字」間の文字を取得します。
@@ -51,14 +41,9 @@ namespace Library
 		/// </summary>
 		public static string Back(this string str, int pos, int len)
 		{
-			string tmp_Result = string.Empty;
-			int tmp_Length = str.Length;
-			
 			// Skips pos characters from the end, then takes len, e.g. "12345".Back(1, 2) is
 			// Substring(2, 2), giving "34". Needs pos + len <= str.Length.
-			tmp_Result = str.Substring(tmp_Length - (pos + len), len);
-				
-			return tmp_Result;
+			return str.Substring(str.Length - (pos + len), len);
 		}
 		
 		//================================================
@@ -73,13 +58,11 @@ namespace Library
 		{
 			// Bounds are a world-space axis-aligned box, so scale and rotation of the object
 			// change this value.
-			float width = me.bounds.size.x;
-			return width;
+			return me.bounds.size.x;
 		}
 		public static float GetHeight(this SpriteRenderer me)
 		{
-			float width = me.bounds.size.y;
-			return width;
+			return me.bounds.size.y;
 		}
 		
 		/*------------------------------------------*/
@@ -141,9 +124,8 @@ namespace Library
 		public static Vector2 Get2D(this Transform me)
 		{
 			// Drops z.
-			Vector2 pos = new Vector2(me.position.x, 
-			                          me.position.y);
-			return pos;
+			return new Vector2(me.position.x, 
+			                   me.position.y);
 		}
 		public static bool IsCollision2D(this Transform me, Vector2 targetPos, Vector2 buffer){
 

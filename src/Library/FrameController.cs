@@ -117,14 +117,14 @@ namespace Library
 				// the bottom.
 				float frameY = 1f / animeMatrix.Row;
 		
-				float worldX = frameX * ((int)frame %  animeMatrix.Col);
+				float worldX = frameX * (frame %  animeMatrix.Col);
 				if(isFlipX){
 					// A negative X scale mirrors the frame, so sampling starts from the frame's
 					// right edge.
-					worldX = frameX * ( (int)frame %  animeMatrix.Col + 1 );
+					worldX = frameX * ( frame %  animeMatrix.Col + 1 );
 					frameX *= -1;
 				}
-				float worldY = frameY * (animeMatrix.Row - 1 - Mathf.Floor((int)frame / animeMatrix.Col) );
+				float worldY = frameY * (animeMatrix.Row - 1 - Mathf.Floor(frame / animeMatrix.Col) );
 				
 				this.renderer.sharedMaterial.mainTextureScale    = new Vector2( frameX, frameY );
 				this.renderer.sharedMaterial.mainTextureOffset   = new Vector2( worldX,worldY     );

@@ -60,14 +60,12 @@ namespace Library
 		
 		public Rect GetRect(float x, float y, float width, float height){
 			
-			Rect rect = new Rect(
+			return new Rect(
 					_offset.x + x * _scale,
 					_offset.y + y * _scale,
 					width * _scale,
 					height * _scale
 			);
-			
-			return rect;
 		}
 		
 		public Rect GetRect(Rect rect){
@@ -78,14 +76,12 @@ namespace Library
 		public Rect GetRectHalf(float x, float y, float width, float height){
 			
 			// Halves the offset as well as the size.
-			Rect rect = new Rect(
+			return new Rect(
 					(_offset.x + x * _scale)/2,
 					(_offset.y + y * _scale)/2,
 					(width * _scale/2),
 					(height * _scale/2)
 			);
-			
-			return rect;
 		}
 		
 		public Rect GetRectHalf(Rect rect){

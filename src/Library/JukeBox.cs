@@ -22,8 +22,7 @@ namespace Library
 
 		public bool IsPlaying()
 		{
-			bool bRet = _audioSource.isPlaying;
-			return bRet;
+			return _audioSource.isPlaying;
 		}
 
 		public void FadePlay(int no)

@@ -23,8 +23,7 @@ namespace Library
 			float y = basePos.y + _offset.y + _margin.y * no;
 			float z = basePos.z + _offset.z + _margin.z * no;
 			
-			Vector3 pos = new Vector3(x, y, z);
-			return pos;
+			return new Vector3(x, y, z);
 		}
 		
 		void Start () {

@@ -126,8 +126,7 @@ namespace SheneGame
 				throw new UnityException ("Goal Num Error");
 			}
 
-			GameObject door = GameObject.FindGameObjectWithTag (Enums.TagNames.Goal.ToString ());
-			_door = door;
+			_door = GameObject.FindGameObjectWithTag (Enums.TagNames.Goal.ToString ());
 		}
 
 		private void RelationKeyAndKittens ()

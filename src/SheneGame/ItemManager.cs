@@ -94,9 +94,8 @@ namespace SheneGame
 		/// </summary>
 		public void UseItem ()
 		{
-			ItemTypes type = _selectedItem;
 			// Removes the first matching entry only; a duplicate item stays in the list.
-			int no = GetItemNo (type);
+			int no = GetItemNo (_selectedItem);
 			if (no == UNKNOWN_ITEM)
 				return;
 			// コレクションを消す

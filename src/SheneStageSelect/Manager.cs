@@ -47,9 +47,7 @@ public void MoveGame (int areaNo, int stageNo)
 
 public int GetClearStageNum (int area)
 {
-  int ret = globalMan.GetClearStageNum(area);
-
-  return ret;
+  return globalMan.GetClearStageNum(area);
 }
 
 
