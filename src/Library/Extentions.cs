@@ -186,64 +186,64 @@ namespace Library
 		{
 			// position is a struct copy, so the change only lands when it is written back. Works
 			// in world space.
-			Vector3 eulerAngle = me.transform.position;
+			Vector3 pos = me.transform.position;
 			
-			eulerAngle.x += val;
+			pos.x += val;
 			
-			me.transform.position = eulerAngle;
+			me.transform.position = pos;
 		}
 		public static void AddPosY(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.position;
+			Vector3 pos = me.transform.position;
 			
-			eulerAngle.y += val;
+			pos.y += val;
 			
-			me.transform.position = eulerAngle;
+			me.transform.position = pos;
 		}
 		public static void AddPosZ(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.position;
+			Vector3 pos = me.transform.position;
 			
-			eulerAngle.z += val;
+			pos.z += val;
 			
-			me.transform.position = eulerAngle;
+			me.transform.position = pos;
 		}
 		//================
 		//座標２D
 		//================
 		public static void SetPosX(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.position;
+			Vector3 pos = me.transform.position;
 			
-			eulerAngle.x = val;
+			pos.x = val;
 			
-			me.transform.position = eulerAngle;
+			me.transform.position = pos;
 		}
 		public static void SetPosY(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.position;
+			Vector3 pos = me.transform.position;
 			
-			eulerAngle.y = val;
+			pos.y = val;
 			
-			me.transform.position = eulerAngle;
+			me.transform.position = pos;
 		}
 		public static void SetPosZ(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.position;
+			Vector3 pos = me.transform.position;
 			
-			eulerAngle.z = val;
+			pos.z = val;
 			
-			me.transform.position = eulerAngle;
+			me.transform.position = pos;
 		}
 
 		public static void Set2D(this Transform me, float x, float y)
 		{
-			Vector3 eulerAngle = me.transform.position;
+			Vector3 pos = me.transform.position;
 			
-			eulerAngle.x = x;
-			eulerAngle.y = y;
+			pos.x = x;
+			pos.y = y;
 			
-			me.transform.position = eulerAngle;
+			me.transform.position = pos;
 		}
 
 		public static void Set2D(this Transform me, Vector2 pos)
@@ -257,27 +257,27 @@ namespace Library
 		public static void SetScaleX(this Transform me, float val)
 		{
 			// localScale is relative to the parent.
-			Vector3 eulerAngle = me.transform.localScale;
+			Vector3 scale = me.transform.localScale;
 			
-			eulerAngle.x = val;
+			scale.x = val;
 			
-			me.transform.localScale = eulerAngle;
+			me.transform.localScale = scale;
 		}
 		public static void SetScaleY(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.localScale;
+			Vector3 scale = me.transform.localScale;
 			
-			eulerAngle.y = val;
+			scale.y = val;
 			
-			me.transform.localScale = eulerAngle;
+			me.transform.localScale = scale;
 		}
 		public static void SetScaleZ(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.localScale;
+			Vector3 scale = me.transform.localScale;
 			
-			eulerAngle.z = val;
+			scale.z = val;
 			
-			me.transform.localScale = eulerAngle;
+			me.transform.localScale = scale;
 		}
 		
 		//================
@@ -286,28 +286,28 @@ namespace Library
 		public static void MultiScaleX(this Transform me, float val)
 		{
 			// Multiplying by 0 collapses the axis, and later multiplications cannot bring it back.
-			Vector3 eulerAngle = me.transform.localScale;
+			Vector3 scale = me.transform.localScale;
 			
-			eulerAngle.x *= val;
+			scale.x *= val;
 			
-			me.transform.localScale = eulerAngle;
+			me.transform.localScale = scale;
 		}
 
 		public static void MultiScaleY(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.localScale;
+			Vector3 scale = me.transform.localScale;
 			
-			eulerAngle.y *= val;
+			scale.y *= val;
 			
-			me.transform.localScale = eulerAngle;
+			me.transform.localScale = scale;
 		}
 		public static void MultiScaleZ(this Transform me, float val)
 		{
-			Vector3 eulerAngle = me.transform.localScale;
+			Vector3 scale = me.transform.localScale;
 			
-			eulerAngle.z *= val;
+			scale.z *= val;
 			
-			me.transform.localScale = eulerAngle;
+			me.transform.localScale = scale;
 		}
 		//**********
 		//２D
@@ -315,12 +315,12 @@ namespace Library
 		public static void Set2DSize(this Transform me, float val)
 		{
 			// z is left as it was.
-			Vector3 eulerAngle = me.transform.localScale;
+			Vector3 scale = me.transform.localScale;
 			
-			eulerAngle.x = val;
-			eulerAngle.y = val;
+			scale.x = val;
+			scale.y = val;
 
-			me.transform.localScale = eulerAngle;
+			me.transform.localScale = scale;
 		}
 
 		//================
@@ -355,27 +355,27 @@ namespace Library
 		public static void SetRotX(this Transform me, float val)
 		{
 			// val is a raw quaternion component, not an angle in degrees.
-			Quaternion eulerAngle = me.transform.localRotation;
+			Quaternion rot = me.transform.localRotation;
 			
-			eulerAngle.x = val;
+			rot.x = val;
 			
-			me.transform.localRotation = eulerAngle;
+			me.transform.localRotation = rot;
 		}
 		public static void SetRotY(this Transform me, float val)
 		{
-			Quaternion eulerAngle = me.transform.localRotation;
+			Quaternion rot = me.transform.localRotation;
 			
-			eulerAngle.y = val;
+			rot.y = val;
 			
-			me.transform.localRotation = eulerAngle;
+			me.transform.localRotation = rot;
 		}
 		public static void SetRotZ(this Transform me, float val)
 		{
-			Quaternion eulerAngle = me.transform.localRotation;
+			Quaternion rot = me.transform.localRotation;
 			
-			eulerAngle.z = val;
+			rot.z = val;
 			
-			me.transform.localRotation = eulerAngle;
+			me.transform.localRotation = rot;
 		}
 
 		//================
@@ -409,27 +409,27 @@ namespace Library
 		public static void AddRotX(this Transform me, float val)
 		{
 			// Adds to the raw quaternion component, not to an angle.
-			Quaternion eulerAngle = me.transform.localRotation;
+			Quaternion rot = me.transform.localRotation;
 			
-			eulerAngle.x += val;
+			rot.x += val;
 			
-			me.transform.localRotation = eulerAngle;
+			me.transform.localRotation = rot;
 		}
 		public static void AddRotY(this Transform me, float val)
 		{
-			Quaternion eulerAngle = me.transform.localRotation;
+			Quaternion rot = me.transform.localRotation;
 			
-			eulerAngle.y += val;
+			rot.y += val;
 			
-			me.transform.localRotation = eulerAngle;
+			me.transform.localRotation = rot;
 		}
 		public static void AddRotZ(this Transform me, float val)
 		{
-			Quaternion eulerAngle = me.transform.localRotation;
+			Quaternion rot = me.transform.localRotation;
 			
-			eulerAngle.z += val;
+			rot.z += val;
 			
-			me.transform.localRotation = eulerAngle;
+			me.transform.localRotation = rot;
 		}
 
 	}
