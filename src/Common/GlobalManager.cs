@@ -64,7 +64,7 @@ namespace Common
 		}
 
 		// Takes the muter's soundEnabled: true means sound on.
-		public void SetMute(bool soundEnable)
+		public void SetSoundEnable(bool soundEnable)
 		{
 			_config.soundEnable = soundEnable;
 		}

@@ -15,10 +15,10 @@ namespace Common
 			
 			// Numbers[0] is the ones digit; digits beyond the array length are dropped from the
 			// top.
-			int zeroCount = numLen;
+			int digitNum = numLen;
 			
 			if(Numbers.Length < numLen){
-				zeroCount = Numbers.Length;
+				digitNum = Numbers.Length;
 			}
 			
 			for(int i = 0; i < Numbers.Length;i++)
@@ -26,7 +26,7 @@ namespace Common
 				Numbers[i].renderer.enabled = false;
 			}
 			//スコアの表示数値を代入
-			for(int i = 0; i < zeroCount; i++)
+			for(int i = 0; i < digitNum; i++)
 			{
 				//表示
 				Numbers[i].renderer.enabled = true;
@@ -34,13 +34,13 @@ namespace Common
 				//数字
 				Library.FrameController frame = Numbers[i].GetComponent<Library.FrameController>();
 				
-				int num2 = 0;
+				int digit = 0;
 				if(i < numLen)
 				{
 					// Takes the i-th digit from the right, e.g. 305 with i 1 gives "0".
-					num2 = int.Parse(Library.Extentions.Back(numStr,i,1));
+					digit = int.Parse(Library.Extentions.Back(numStr,i,1));
 				}
-				frame.frame = num2;
+				frame.frame = digit;
 			}
 			
 			// Values under 10 also show a leading 0, which needs at least two entries in Numbers.

@@ -117,17 +117,17 @@ namespace Library
 				// the bottom.
 				float frameY = 1f / animeMatrix.Row;
 		
-				float worldX = frameX * (frame %  animeMatrix.Col);
+				float offsetX = frameX * (frame %  animeMatrix.Col);
 				if(isFlipX){
 					// A negative X scale mirrors the frame, so sampling starts from the frame's
 					// right edge.
-					worldX = frameX * ( frame %  animeMatrix.Col + 1 );
+					offsetX = frameX * ( frame %  animeMatrix.Col + 1 );
 					frameX *= -1;
 				}
-				float worldY = frameY * (animeMatrix.Row - 1 - Mathf.Floor(frame / animeMatrix.Col) );
+				float offsetY = frameY * (animeMatrix.Row - 1 - Mathf.Floor(frame / animeMatrix.Col) );
 				
 				this.renderer.sharedMaterial.mainTextureScale    = new Vector2( frameX, frameY );
-				this.renderer.sharedMaterial.mainTextureOffset   = new Vector2( worldX,worldY     );
+				this.renderer.sharedMaterial.mainTextureOffset   = new Vector2( offsetX,offsetY     );
 		}
 	}
 }

@@ -57,27 +57,27 @@ namespace Library
 		IEnumerator CorFadePlay(int no)
 		{
 			float nowVolume = _audioSource.volume;
-			float nextCallsec = 0.1f;
+			float stepSec = 0.1f;
 			// Example: fadeSec 1 gives 10 steps of 0.1 s, each fading out by a tenth of the
 			// starting volume and then in by a tenth of the default volume. Float stepping can add
 			// one more step, hence the clamp after the loop.
-			float oneSec = fadeSec / nextCallsec;
-			float oneSecVol = nowVolume / oneSec;
+			float stepNum = fadeSec / stepSec;
+			float stepVolume = nowVolume / stepNum;
 
 			//fade out
-			for(float i=0.0f; i<fadeSec; i+=nextCallsec)
+			for(float i=0.0f; i<fadeSec; i+=stepSec)
 			{
-				_audioSource.volume -= oneSecVol;
-				yield return new WaitForSeconds(nextCallsec);
+				_audioSource.volume -= stepVolume;
+				yield return new WaitForSeconds(stepSec);
 			}
 			Play(no);
 			_audioSource.volume = 0.0f;
 			
 			//fade in
-			for(float i=0.0f; i<fadeSec; i+=nextCallsec)
+			for(float i=0.0f; i<fadeSec; i+=stepSec)
 			{
-				_audioSource.volume += defaultVolume / oneSec;
-				yield return new WaitForSeconds(nextCallsec);
+				_audioSource.volume += defaultVolume / stepNum;
+				yield return new WaitForSeconds(stepSec);
 			}
 			// The end value is forced so that rounding in the steps does not leave it off.
 			_audioSource.volume = defaultVolume;
@@ -86,15 +86,15 @@ namespace Library
 		IEnumerator CorFadeStop()
 		{
 			float nowVolume = _audioSource.volume;
-			float nextCallsec = 0.1f;
-			float oneSec = fadeSec / nextCallsec;
-			float oneSecVol = nowVolume / oneSec;
+			float stepSec = 0.1f;
+			float stepNum = fadeSec / stepSec;
+			float stepVolume = nowVolume / stepNum;
 			
 			//fade out
-			for(float i=0.0f; i<fadeSec; i+=nextCallsec)
+			for(float i=0.0f; i<fadeSec; i+=stepSec)
 			{
-				_audioSource.volume -= oneSecVol;
-				yield return new WaitForSeconds(nextCallsec);
+				_audioSource.volume -= stepVolume;
+				yield return new WaitForSeconds(stepSec);
 			}
 			_audioSource.volume = 0.0f;
 			_audioSource.Stop();

@@ -73,7 +73,7 @@ namespace SheneGame
 		public void SetObjects ()
 		{
 			// Keys must be gathered before RelationKeyAndKittens, which pairs them with the cats.
-			SetFlags ();
+			SetKeys ();
 			SetGoal ();
 			RelationKeyAndKittens ();
 
@@ -109,7 +109,7 @@ namespace SheneGame
 
 		#endregion
 
-		private void SetFlags ()
+		private void SetKeys ()
 		{
 			GameObject[] keys = GameObject.FindGameObjectsWithTag (Enums.TagNames.GoalKey.ToString ());
 			_keys = new List<GameObject> ();

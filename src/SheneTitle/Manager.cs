@@ -43,7 +43,7 @@ void SetMuter ()
 
 void SaveConfig ()
 {
-  globalMan.SetMute(_muter.soundEnabled);
+  globalMan.SetSoundEnable(_muter.soundEnabled);
   globalMan.SaveConfigFile();
 }
 
