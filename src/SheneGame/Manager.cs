@@ -131,7 +131,7 @@ namespace SheneGame
 			return isIngame;
 		}
 
-		#region Unity尻関数
+		#region Unity側からの呼び出し
 
 		// Unityから呼び出し
 		protected override void Awake ()

@@ -94,13 +94,13 @@ namespace SheneGame
 				return;
 
 			// 部屋の位置に合わせて左右のボタンの配置を切り替える
-			UIManager umm = _man.uiMan;
+			UIManager uiMan = _man.uiMan;
 			if (grid.x == 0) {
-				umm.SetStyle (UIManager.Style.left);
+				uiMan.SetStyle (UIManager.Style.left);
 			} else if (grid.x == (_roomNum - 1)) {
-				umm.SetStyle (UIManager.Style.right);
+				uiMan.SetStyle (UIManager.Style.right);
 			} else {
-				umm.SetStyle (UIManager.Style.center);
+				uiMan.SetStyle (UIManager.Style.center);
 			}
 		}
 

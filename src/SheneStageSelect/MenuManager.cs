@@ -48,22 +48,22 @@ public void CreateButton ()
 
   // One area per header. The loop stops at the first locked area, so every area after it stays
   // hidden. With clears of 2 in area 0 and 1 in area 1, only areas 0 and 1 appear.
-  int buttonLength = headers.Length;
+  int areaNum = headers.Length;
 
-  for (int i = 0; i < buttonLength; i++)
+  for (int i = 0; i < areaNum; i++)
   {
-    bool flag = true;
+    bool isOpen = true;
 
     if (i != 0)
     {
       int c = _man.GetClearStageNum(i-1);
       if (c < AREA_RELEASE_NUM)
       {
-        flag = false;
+        isOpen = false;
       }
     }
 
-    if (!flag)
+    if (!isOpen)
     {
       break;
     }
