@@ -7,7 +7,7 @@ using Xunit;
 
 namespace Tests
 {
-	// The jobs 1-15 of design.md played through the start's scenes, then the rules they rest on.
+	// What the player does, played through the start's scenes, then the rules it rests on.
 	public class GameTests : EngineTest
 	{
 		static Manager Man { get { return Manager.GetManager (); } }
@@ -139,7 +139,7 @@ namespace Tests
 			Engine.Run (6f);
 		}
 
-		// ---- the jobs ----
+		// ---- what the player does ----
 
 		[Fact]
 		public void TitleFadesInAndShowsTheAd ()
